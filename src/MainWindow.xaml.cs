@@ -160,6 +160,8 @@ namespace WpfApplication2
             diskdetailview.Items.Add("Choose Available Disk To Show Details.");
 
 
+            TabItem2G1.Children.Clear();
+            TabItem2G1.Children.Add(diskdetailview);
             TabItem2G1.Children.Add(bt1);
             TabItem2G1.Children.Add(bt2);
             TabItem2G1.Children.Add(bt3);
@@ -370,6 +372,8 @@ namespace WpfApplication2
             diskdetailview.Items.Add("Choose Available Disk To Show Details.");
 
 
+            TabItem2G1.Children.Clear();
+            TabItem2G1.Children.Add(diskdetailview);
             TabItem2G1.Children.Add(bt1);
             TabItem2G1.Children.Add(bt2);
             TabItem2G1.Children.Add(bt3);
@@ -2857,6 +2861,8 @@ namespace WpfApplication2
 
         private void tabControl1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.Source != tabControl1) return;
+
             string batCommand = @"/c C:\PromiseApp\clitest\clitest -uadministrator -ppassword -C subsys | find ""A2200""";
             Process proc = new Process();
             proc.StartInfo.FileName = "cmd.exe";
