@@ -26,7 +26,7 @@ namespace WpfApplication2
     {
         public static string gBat_path = @"C:\\PromiseApp\\batch\\";
         public static string gGetDiskID_Path = gBat_path + @"GetDiskID.bat";
-        public static string gGetRiadPhydrvInfo_path = gBat_path + @"GetRaidPhydrvInfo.bat";
+        public static string gGetRaidPhydrvInfo_path = gBat_path + @"GetRaidPhydrvInfo.bat";
         public static string gtest1_path = gBat_path + @"test1.txt";
 
         private BackgroundWorker worker ;
@@ -72,7 +72,7 @@ namespace WpfApplication2
         //Add 6 Buttons at Tab #2
         private void Add6BtnTab()
         {
-            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
 
             string batCommand = @"/c C:\PromiseApp\batch\GetRaidPhydrvInfo.bat exphd";
@@ -183,7 +183,7 @@ namespace WpfApplication2
         //Add 16 Buttons at Tab #2
         private void Add16BtnTab()
         {
-            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
 
             string batCommand = @"/c C:\PromiseApp\batch\GetRaidPhydrvInfo.bat exphd";
@@ -431,7 +431,7 @@ namespace WpfApplication2
 
             if (!Directory.Exists(gBat_path)) Directory.CreateDirectory(gBat_path);
 
-            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
 
             string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat ttpd";
@@ -605,7 +605,7 @@ namespace WpfApplication2
 
 
 
-            File.Delete(gGetRiadPhydrvInfo_path);
+            File.Delete(gGetRaidPhydrvInfo_path);
  
         }
 
@@ -629,7 +629,7 @@ namespace WpfApplication2
         {
             if (System.Windows.Forms.MessageBox.Show("This Action Will Format All Disks", "Warning", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
             {
-                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
                 string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat clstmp";
                 Process proc1 = new Process();
@@ -639,7 +639,7 @@ namespace WpfApplication2
                 proc1.Start();
                 proc1.WaitForExit();
                 if (File.Exists(gGetDiskID_Path)) File.Delete(gGetDiskID_Path);
-                if (File.Exists(gGetRiadPhydrvInfo_path)) File.Delete(gGetRiadPhydrvInfo_path);
+                if (File.Exists(gGetRaidPhydrvInfo_path)) File.Delete(gGetRaidPhydrvInfo_path);
                 if (File.Exists(gtest1_path)) File.Delete(gtest1_path);
             }
             else
@@ -650,7 +650,7 @@ namespace WpfApplication2
                 if (cmWindow.textBox1.Text == "Confirm")
                 {
                     ExtractResource("WpfApplication2.EmbedRes.GetDiskID.bat", gGetDiskID_Path);
-                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
                     ExtractResource("WpfApplication2.EmbedRes.test1.txt", gtest1_path);
 
 
@@ -927,7 +927,7 @@ namespace WpfApplication2
                     proc8.Start();
                     proc8.WaitForExit();
                     File.Delete(gGetDiskID_Path);
-                    File.Delete(gGetRiadPhydrvInfo_path);
+                    File.Delete(gGetRaidPhydrvInfo_path);
                     File.Delete(gtest1_path);
                     UpdateProgress(0);
 
@@ -942,7 +942,7 @@ namespace WpfApplication2
         {
             if (System.Windows.Forms.MessageBox.Show("This Action Will Format All Disks", "Warning", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
             {
-                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
                 string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat clstmp";
                 Process proc1 = new Process();
@@ -952,7 +952,7 @@ namespace WpfApplication2
                 proc1.Start();
                 proc1.WaitForExit();
                 if (File.Exists(gGetDiskID_Path)) File.Delete(gGetDiskID_Path);
-                if (File.Exists(gGetRiadPhydrvInfo_path)) File.Delete(gGetRiadPhydrvInfo_path);
+                if (File.Exists(gGetRaidPhydrvInfo_path)) File.Delete(gGetRaidPhydrvInfo_path);
                 if (File.Exists(gtest1_path)) File.Delete(gtest1_path);
             }
             else
@@ -963,7 +963,7 @@ namespace WpfApplication2
                 if (cmWindow.textBox1.Text == "Confirm")
                 {
                     ExtractResource("WpfApplication2.EmbedRes.GetDiskID.bat", gGetDiskID_Path);
-                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
                     ExtractResource("WpfApplication2.EmbedRes.test1.txt", gtest1_path);
 
 
@@ -1232,7 +1232,7 @@ namespace WpfApplication2
                     proc8.Start();
                     proc8.WaitForExit();
                     File.Delete(gGetDiskID_Path);
-                    File.Delete(gGetRiadPhydrvInfo_path);
+                    File.Delete(gGetRaidPhydrvInfo_path);
                     File.Delete(gtest1_path);
                     UpdateProgress(0);
                 }
@@ -1245,7 +1245,7 @@ namespace WpfApplication2
         {
             if (System.Windows.Forms.MessageBox.Show("This Action Will Format All Disks", "Warning", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
             {
-                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
                 string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat clstmp";
                 Process proc1 = new Process();
@@ -1255,7 +1255,7 @@ namespace WpfApplication2
                 proc1.Start();
                 proc1.WaitForExit();
                 if (File.Exists(gGetDiskID_Path)) File.Delete(gGetDiskID_Path);
-                if (File.Exists(gGetRiadPhydrvInfo_path)) File.Delete(gGetRiadPhydrvInfo_path);
+                if (File.Exists(gGetRaidPhydrvInfo_path)) File.Delete(gGetRaidPhydrvInfo_path);
                 if (File.Exists(gtest1_path)) File.Delete(gtest1_path);
             }
             else
@@ -1266,7 +1266,7 @@ namespace WpfApplication2
                 if (cmWindow.textBox1.Text == "Confirm")
                 {
                     ExtractResource("WpfApplication2.EmbedRes.GetDiskID.bat", gGetDiskID_Path);
-                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
                     ExtractResource("WpfApplication2.EmbedRes.test1.txt", gtest1_path);
 
 
@@ -1542,7 +1542,7 @@ namespace WpfApplication2
                     proc8.Start();
                     proc8.WaitForExit();
                     File.Delete(gGetDiskID_Path);
-                    File.Delete(gGetRiadPhydrvInfo_path);
+                    File.Delete(gGetRaidPhydrvInfo_path);
                     File.Delete(gtest1_path);
                     UpdateProgress(0);
                 }
@@ -1555,7 +1555,7 @@ namespace WpfApplication2
         {
             if (System.Windows.Forms.MessageBox.Show("This Action Will Format All Disks", "Warning", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
             {
-                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
                 string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat clstmp";
                 Process proc1 = new Process();
@@ -1565,7 +1565,7 @@ namespace WpfApplication2
                 proc1.Start();
                 proc1.WaitForExit();
                 if (File.Exists(gGetDiskID_Path)) File.Delete(gGetDiskID_Path);
-                if (File.Exists(gGetRiadPhydrvInfo_path)) File.Delete(gGetRiadPhydrvInfo_path);
+                if (File.Exists(gGetRaidPhydrvInfo_path)) File.Delete(gGetRaidPhydrvInfo_path);
                 if (File.Exists(gtest1_path)) File.Delete(gtest1_path);
             }
             else
@@ -1576,7 +1576,7 @@ namespace WpfApplication2
                 if (cmWindow.textBox1.Text == "Confirm")
                 {
                     ExtractResource("WpfApplication2.EmbedRes.GetDiskID.bat", gGetDiskID_Path);
-                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
                     ExtractResource("WpfApplication2.EmbedRes.test1.txt", gtest1_path);
 
 
@@ -1850,7 +1850,7 @@ namespace WpfApplication2
                     proc8.Start();
                     proc8.WaitForExit();
                     File.Delete(gGetDiskID_Path);
-                    File.Delete(gGetRiadPhydrvInfo_path);
+                    File.Delete(gGetRaidPhydrvInfo_path);
                     File.Delete(gtest1_path);
                     UpdateProgress(0);
                 }
@@ -1864,7 +1864,7 @@ namespace WpfApplication2
         {
             if (System.Windows.Forms.MessageBox.Show("This Action Will Format All Disks", "Warning", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
             {
-                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
                 string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat clstmp";
                 Process proc1 = new Process();
@@ -1874,7 +1874,7 @@ namespace WpfApplication2
                 proc1.Start();
                 proc1.WaitForExit();
                 if (File.Exists(gGetDiskID_Path)) File.Delete(gGetDiskID_Path);
-                if (File.Exists(gGetRiadPhydrvInfo_path)) File.Delete(gGetRiadPhydrvInfo_path);
+                if (File.Exists(gGetRaidPhydrvInfo_path)) File.Delete(gGetRaidPhydrvInfo_path);
                 if (File.Exists(gtest1_path)) File.Delete(gtest1_path);
             }
             else
@@ -1885,7 +1885,7 @@ namespace WpfApplication2
                 if (cmWindow.textBox1.Text == "Confirm")
                 {
                     ExtractResource("WpfApplication2.EmbedRes.GetDiskID.bat", gGetDiskID_Path);
-                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
                     ExtractResource("WpfApplication2.EmbedRes.test1.txt", gtest1_path);
 
 
@@ -2189,7 +2189,7 @@ namespace WpfApplication2
                     proc8.Start();
                     proc8.WaitForExit();
                     File.Delete(gGetDiskID_Path);
-                    File.Delete(gGetRiadPhydrvInfo_path);
+                    File.Delete(gGetRaidPhydrvInfo_path);
                     File.Delete(gtest1_path);
                     UpdateProgress(0);
                 }
@@ -2203,7 +2203,7 @@ namespace WpfApplication2
         {
             if (System.Windows.Forms.MessageBox.Show("This Action Will Format All Disks", "Warning", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
             {
-                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
                 string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat clstmp";
                 Process proc1 = new Process();
@@ -2213,7 +2213,7 @@ namespace WpfApplication2
                 proc1.Start();
                 proc1.WaitForExit();
                 if (File.Exists(gGetDiskID_Path)) File.Delete(gGetDiskID_Path);
-                if (File.Exists(gGetRiadPhydrvInfo_path)) File.Delete(gGetRiadPhydrvInfo_path);
+                if (File.Exists(gGetRaidPhydrvInfo_path)) File.Delete(gGetRaidPhydrvInfo_path);
                 if (File.Exists(gtest1_path)) File.Delete(gtest1_path);
             }
             else
@@ -2224,7 +2224,7 @@ namespace WpfApplication2
                 if (cmWindow.textBox1.Text == "Confirm")
                 {
                     ExtractResource("WpfApplication2.EmbedRes.GetDiskID.bat", gGetDiskID_Path);
-                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
                     ExtractResource("WpfApplication2.EmbedRes.test1.txt", gtest1_path);
 
 
@@ -2497,7 +2497,7 @@ namespace WpfApplication2
                     proc8.Start();
                     proc8.WaitForExit();
                     File.Delete(gGetDiskID_Path);
-                    File.Delete(gGetRiadPhydrvInfo_path);
+                    File.Delete(gGetRaidPhydrvInfo_path);
                     File.Delete(gtest1_path);
                     UpdateProgress(0);
                 }
@@ -2511,7 +2511,7 @@ namespace WpfApplication2
         {
             if (System.Windows.Forms.MessageBox.Show("This Action Will Format All Disks", "Warning", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
             {
-                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
                 string batCommand1 = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat clstmp";
                 Process proc1 = new Process();
@@ -2521,7 +2521,7 @@ namespace WpfApplication2
                 proc1.Start();
                 proc1.WaitForExit();
                 if (File.Exists(gGetDiskID_Path)) File.Delete(gGetDiskID_Path);
-                if (File.Exists(gGetRiadPhydrvInfo_path)) File.Delete(gGetRiadPhydrvInfo_path);
+                if (File.Exists(gGetRaidPhydrvInfo_path)) File.Delete(gGetRaidPhydrvInfo_path);
                 if (File.Exists(gtest1_path)) File.Delete(gtest1_path);
             }
             else
@@ -2532,7 +2532,7 @@ namespace WpfApplication2
                 if (cmWindow.textBox1.Text == "Confirm")
                 {
                     ExtractResource("WpfApplication2.EmbedRes.GetDiskID.bat", gGetDiskID_Path);
-                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+                    ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
                     ExtractResource("WpfApplication2.EmbedRes.test1.txt", gtest1_path);
 
 
@@ -2848,7 +2848,7 @@ namespace WpfApplication2
                     proc8.Start();
                     proc8.WaitForExit();
                     File.Delete(gGetDiskID_Path);
-                    File.Delete(gGetRiadPhydrvInfo_path);
+                    File.Delete(gGetRaidPhydrvInfo_path);
                     File.Delete(gtest1_path);
                     UpdateProgress(0);
                 }
@@ -2892,7 +2892,7 @@ namespace WpfApplication2
 
         private void button2_Click(object sender, RoutedEventArgs e)
         {
-            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRiadPhydrvInfo_path);
+            ExtractResource("WpfApplication2.EmbedRes.GetRaidPhydrvInfo.bat", gGetRaidPhydrvInfo_path);
 
 
             string batCommand = @"/c C:\PromiseApp\Batch\GetRaidPhydrvInfo.bat ttpd";
